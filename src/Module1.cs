@@ -3,7 +3,7 @@ using System.Text;
 
 class Module1
 {
-	public static string SERT(string e, int n)
+	public static string SERT(string e, int n = 0)
 	{
 		// Callers from any other assembly get null rather than the converted string.
 		if (Assembly.GetExecutingAssembly().FullName != Assembly.GetCallingAssembly().FullName)

@@ -45,7 +45,7 @@ namespace Obsalin
         {
             if (!string.IsNullOrEmpty(Session.Cfg.FilterUrls))
             {
-                var filterUrls = Session.Cfg.FilterUrls.Split("¥", StringSplitOptions.None);
+                var filterUrls = Session.Cfg.FilterUrls.Split(new[] { "¥" }, StringSplitOptions.None);
                 Browser.InitFilterUrl(filterUrls, CoreWebView2WebResourceContext.All);
             }
         }
