@@ -30,6 +30,7 @@ namespace Obsalin.Shared
 		{
 			ClientSize = plugin.ClientSize;
 			plugin.TopLevel = false;
+			plugin.FormBorderStyle = FormBorderStyle.None;
 			plugin.Dock = DockStyle.Fill;
 			Controls.Add(plugin);
 			plugin.Show();
@@ -64,6 +65,7 @@ namespace Obsalin
 			var form = plugin.PluginForm();
 			form.Text = plugin.Name();
 			form.Shown += async (sender, e) => await plugin.Start();
+			form.FormClosing += (sender, e) => plugin.Stop();
 			Application.Run(form);
 		}
 	}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -74,6 +75,35 @@ public class PluginTests
 			Assert.Equal("0 0 0", Counts(Saved()));
 			plugin.Stop();
 			Assert.True(plugin.FrmPlugin.IsDisposed);
+		});
+	}
+
+	[Fact]
+	public void ARunStoppedByStartStopOrByClosingResumesAtTheNextStart()
+	{
+		SaveTargets("'IntervalDetailMin':1,'IntervalDetailMax':1", "a.html", "b.html", "none.html");
+		Func<JObject, string> stage = saved => saved["LastProcess"] + " " + saved["Targets"].Count();
+		Run(plugin =>
+		{
+			plugin.Start();
+			Pump(plugin, session => session.Targets.Count == 3);
+			var proses = typeof(FrmDubicarsCom).GetField("BtnProses", BindingFlags.NonPublic | BindingFlags.Instance);
+			((Button)proses.GetValue(plugin.FrmPlugin)).PerformClick();
+			Assert.Equal("Detail 2", stage(Pump(plugin)));
+		});
+		Run(plugin =>
+		{
+			plugin.Start();
+			Pump(plugin, session => session.Targets.Count == 2);
+			plugin.Stop();
+			Assert.Equal("Detail 1", stage(Saved()));
+		});
+		Run(plugin =>
+		{
+			plugin.Start();
+			var saved = Pump(plugin);
+			Assert.Equal(" 0", stage(saved));
+			Assert.Equal("2 0 1", Counts(saved));
 		});
 	}
 

@@ -15,6 +15,8 @@ namespace Obsalin
     public partial class FrmDubicarsCom : FrmWithCallBack
     {
         private readonly string sessionFile;
+        private readonly Random random = new Random();
+        private int waitSeconds;
         public AppSession Session { get; private set; }
         public LeadResult Result { get; } = new LeadResult();
 
@@ -23,6 +25,7 @@ namespace Obsalin
             InitializeComponent();
             sessionFile = account.Code + "_" + account.Id + ".json";
             Session = new AppSession(account.Code, account.Id, new AppSettings());
+            Result.Datas = Session.Results;
         }
 
         public void Start()
@@ -79,9 +82,55 @@ namespace Obsalin
                 }
                 Session.Targets.Remove(target);
                 PrintLogOnTask();
+                if (Session.IsProcessing && Session.Targets.Count > 0)
+                {
+                    waitSeconds = random.Next(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax + 1);
+                    Waiting.Text = waitSeconds + " s";
+                    Waiting.Visible = true;
+                    TimerWaiting.Start();
+                    await Task.Delay(waitSeconds * 1000);
+                    InitTimerWaiting();
+                }
             }
+            // Closing saved the session already; a form closed mid-run neither saves nor shows more.
+            if (IsDisposed) return;
             if (Session.Targets.Count == 0) Session.LastProcess = "";
             InitPrintLog();
+        }
+
+        private void BtnProses_Click(object sender, EventArgs e)
+        {
+            if (Session.IsProcessing)
+            {
+                Session.IsProcessing = false;
+                BtnProses.Enabled = false;
+                return;
+            }
+            Session.LastProcess = AppSessionHelper.Detail;
+            BindControl();
+        }
+
+        private void BtnOtherOptions_Click(object sender, EventArgs e)
+        {
+            using (var setting = new FrmDubicarsComSetting(Session.Cfg))
+            {
+                setting.ShowDialog();
+            }
+            SaveSession(false);
+        }
+
+        private void TimerWaiting_Tick(object sender, EventArgs e) => Waiting.Text = --waitSeconds + " s";
+
+        private void TimerSaveSetting_Tick(object sender, EventArgs e) => SaveSession(false);
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (Session.IsProcessing)
+            {
+                Session.IsProcessing = false;
+                SaveSession(false);
+            }
+            base.OnFormClosing(e);
         }
     }
 

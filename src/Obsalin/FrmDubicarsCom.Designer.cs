@@ -27,6 +27,10 @@ namespace Obsalin
 			components.Add(timerSaveSetting);
 			components.Add(timerSaveToDb);
 			components.Add(TimerWaiting);
+			BtnProses.Click += BtnProses_Click;
+			BtnOtherOptions.Click += BtnOtherOptions_Click;
+			TimerWaiting.Tick += TimerWaiting_Tick;
+			timerSaveSetting.Tick += TimerSaveSetting_Tick;
 			var bar = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
 			bar.Controls.AddRange(new Control[] { Category, LimitResults, SaveToList, BtnAddList, BtnRefreshList, BtnProses, BtnContinue, BtnOtherOptions, BtnActions, BtnExportToExcel, Progres, Waiting });
 			Controls.Add(Browser);
