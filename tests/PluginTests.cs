@@ -67,6 +67,7 @@ public class PluginTests
 			Assert.Equal("", (string)saved["LastProcess"]);
 			Assert.Empty(saved["Targets"]);
 			Assert.Equal("2 1 1", Counts(saved));
+			Assert.Equal(DateTimeKind.Utc, ((DateTime)saved["LastUpdate"]).Kind);
 			Assert.Equal(new[] { Url("a.html") + " Car A +9715", Url("b.html") + " Car B " },
 				saved["Results"].Select(lead => lead["Url"] + " " + lead["Name"] + " " + lead["Phone"]));
 			Assert.StartsWith(Url("none.html"), (string)saved["Logs"].Single()["Message"]);
