@@ -21,12 +21,12 @@ namespace Obsalin
             // Defaults are a limit of 10 targets, the first page, the first scroll step and all
             // flags off.
             this.TargetLimit = 10;
-            this.IsDebug = 0 != 0;
-            this.IsLoadImage = 0 != 0;
+            this.IsDebug = false;
+            this.IsLoadImage = false;
             this.Page = 1;
             this.ScrollKe = 1;
-            this.IsProcessing = 0 != 0;
-            this.IsStopScroll = 0 != 0;
+            this.IsProcessing = false;
+            this.IsStopScroll = false;
             this.Cfg = cfg;
             this.Targets = new List<LeadTarget>();
             this.Results = new List<Lead>();
