@@ -35,19 +35,17 @@ namespace Obsalin
 
         public Task Start()
         {
-            Task result;
             try
             {
                 FrmPlugin.Start();
-                result = Task.CompletedTask;
+                return Task.CompletedTask;
             }
             catch (Exception ex)
             {
                 // Start failures come back as a faulted task instead of being thrown to the
                 // caller.
-                result = Task.FromException(ex);
+                return Task.FromException(ex);
             }
-            return result;
         }
 
         public void Stop()
