@@ -36,7 +36,7 @@ namespace Obsalin
             this.JmlInsert = 0;
             this.JmlUpdate = 0;
             this.JmlIgnored = 0;
-            // LastUpdate is in UTC and is set only here and in SetData.
+            // LastUpdate is in UTC.
             this.LastUpdate = DateTime.UtcNow;
         }
         public string Code { get; set; }
